@@ -99,6 +99,7 @@ public class Tests {
 	public void soiree_and_sport_are_won_with_either_ingredient_of_a_row () {
 		validation ("_Enfance", "validate", ",won", "coumarine", "orientale", "rose");
 		validation ("_Estival", "sport", ",won", "citron", "cologne", "citron");
+		validation ("_Estival", "sport", ",won", "cologne", "citron", "linalol");
 	}
 
 	[Fact]
@@ -106,6 +107,7 @@ public class Tests {
 		validation ("_Enfance", "validate", ",lost", "chypré", "vanille", "vanille");
 		validation ("_Montagne", "bien_etre", ",lost", "cologne", "lavande", "menthe");
 		validation ("_Estival", "sport", ",lost", "fougère", "linalol", "vanille");
+		validation ("_Estival", "sport", ",lost", "fougère", "citron", "vanille");
 		validation ("_Estival", "validate", "", "chypré", "vanille", "citron");
 		validation ("_Enfance", "bien_etre", "", "sauge", "cologne", "lavande");
 		validation ("_Enfance", "sport", "", "fougère", "linalol", "menthe");

@@ -198,8 +198,9 @@ public class pyramide_manager : MonoBehaviour {
 				}
 			}
 			foreach (string str in obj) {
-				if (str == row_3[1] || str == row_2[1]) {
+				if (str == row_2[1] || str == row_3[1] && System.Array.IndexOf (obj, row_2[1]) < 0) {
 					result[1]++;
+					obj[System.Array.IndexOf (obj, str)] = null;
 					break;
 				}
 			}
