@@ -118,23 +118,23 @@ public class pyramide_manager : MonoBehaviour {
 		obj[1] = midd.GetComponent<Image> ().sprite.name;
 		obj[2] = botd.GetComponent<Image> ().sprite.name;
 		int[] result = new int[3];
-		string[] row_3 = new string[3] {"orientale", "vanille", "coumarine"};
-		string[] row_2 = new string[3] {"chypré", "rose", "citron"};
+		string[] accepted = new string[3] {"orientale", "vanille", "coumarine"};
+		string[] also_accepted = new string[3] {"chypré", "rose", "citron"};
 		if (SceneManager.GetActiveScene ().name == "Soirée") {
 			foreach (string str in obj) {
-				if (str == row_3[0] || str == row_2[0]) {
+				if (str == accepted[0] || str == also_accepted[0]) {
 					result[0]++;
 					break;
 				}
 			}
 			foreach (string str in obj) {
-				if (str == row_3[1] || str == row_2[1]) {
+				if (str == accepted[1] || str == also_accepted[1]) {
 					result[1]++;
 					break;
 				}
 			}
 			foreach (string str in obj) {
-				if (str == row_3[2] || str == row_2[2]) {
+				if (str == accepted[2] || str == also_accepted[2]) {
 					result[2]++;
 					break;
 				}
@@ -152,22 +152,22 @@ public class pyramide_manager : MonoBehaviour {
 		obj[1] = midd.GetComponent<Image> ().sprite.name;
 		obj[2] = botd.GetComponent<Image> ().sprite.name;
 		int[] result = new int[3];
-		string[] row_3 = new string[3] {"cologne", "lavande", "sauge"};
+		string[] accepted = new string[3] {"cologne", "lavande", "sauge"};
 		if (SceneManager.GetActiveScene ().name == "Bien être") {
 			foreach (string str in obj) {
-				if (str == row_3[0]) {
+				if (str == accepted[0]) {
 					result[0]++;
 					break;
 				}
 			}
 			foreach (string str in obj) {
-				if (str == row_3[1]) {
+				if (str == accepted[1]) {
 					result[1]++;
 					break;
 				}
 			}
 			foreach (string str in obj) {
-				if (str == row_3[2]) {
+				if (str == accepted[2]) {
 					result[2]++;
 					break;
 				}
@@ -188,24 +188,24 @@ public class pyramide_manager : MonoBehaviour {
 		Debug.Log(obj[0] + " " + obj[1] + " " + obj[2]);
 
 		int[] result = new int[3];
-		string[] row_3 = new string[3] {"fougère", "citron", "menthe"};
-		string[] row_2 = new string[3] {"cologne", "linalol", "citron"};
+		string[] accepted = new string[3] {"fougère", "citron", "menthe"};
+		string[] also_accepted = new string[3] {"cologne", "linalol", "citron"};
 		if (SceneManager.GetActiveScene ().name == "Sport") {
 			foreach (string str in obj) {
-				if (str == row_3[0] || str == row_2[0]) {
+				if (str == accepted[0] || str == also_accepted[0]) {
 					result[0]++;
 					break;
 				}
 			}
 			foreach (string str in obj) {
-				if (str == row_2[1] || str == row_3[1] && System.Array.IndexOf (obj, row_2[1]) < 0) {
+				if (str == also_accepted[1] || str == accepted[1] && System.Array.IndexOf (obj, also_accepted[1]) < 0) {
 					result[1]++;
 					obj[System.Array.IndexOf (obj, str)] = null;
 					break;
 				}
 			}
 			foreach (string str in obj) {
-				if (str == row_3[2] || str == row_2[2]) {
+				if (str == accepted[2] || str == also_accepted[2]) {
 					result[2]++;
 					break;
 				}
